@@ -5,7 +5,6 @@ using System.ServiceModel;
 using Asm.As.Oib.Client;
 using www.siplace.com.OIB._2008._05.SetupCenter.Contracts.Data;
 using com.daltenor.mes.imsapi;
-using com.daltenor.mes.imsapi.domain;
 using com.daltenor.mes.proxy;
 using com.daltenor.mes.imsapi.domain.container;
 using System.Threading;
@@ -40,6 +39,8 @@ namespace com.daltenor.mes
             if (this.interval.TotalSeconds >= MIN_INTERVAL_SECONDS)
             {
                 thread = new Thread(new ThreadStart(CheckContainers));
+                // a background thread, so the endless check does not keep the process alive
+                thread.IsBackground = true;
 
             }
         }

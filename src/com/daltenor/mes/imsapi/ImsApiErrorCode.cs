@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using com.daltenor.mes.imsapi.messagehandling;
 using System.ComponentModel;
 
 namespace com.daltenor.mes.imsapi

@@ -48,6 +48,17 @@ namespace com.daltenor.mes.proxy
                 Process u = Process.GetCurrentProcess();
                 var threadCollection = u.Threads;
                 var uptimeSpan = DateTime.Now - startupTime;
+                // Mono cannot read the working set limits (Win32Exception); the entry is then
+                // logged with n/a for them.
+                object minWorkingSet = "n/a", maxWorkingSet = "n/a";
+                try
+                {
+                    minWorkingSet = (long)(u.MinWorkingSet.ToInt64() / 1024);
+                    maxWorkingSet = (long)(u.MaxWorkingSet.ToInt64() / 1024);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                }
                 string txtStatistic = "dalteNor.SIMM.Application Statistics\n" +
                                   String.Format("   {0,-21}: {1}\n", "Application started", startupTime.ToLocalTime()) +
                                   String.Format("   {0,-21}: {1}\n", "uptime", uptimeSpan) +
@@ -56,8 +67,8 @@ namespace com.daltenor.mes.proxy
                                   String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PrivateMemorySize64", ((long)(u.PrivateMemorySize64 / 1024))) +
                                   String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PeakWorkingSet64", ((long)(u.PeakWorkingSet64 / 1024))) +
                                   String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "WorkingSet64", ((long)(u.WorkingSet64 / 1024))) +
-                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MinWorkingSet", ((long)(u.MinWorkingSet.ToInt64() / 1024))) +
-                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MaxWorkingSet", ((long)(u.MaxWorkingSet.ToInt64() / 1024))) +
+                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MinWorkingSet", minWorkingSet) +
+                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MaxWorkingSet", maxWorkingSet) +
                                   String.Format("   {0,-21}: {1}\n", "TotalProcessorTime", u.TotalProcessorTime) +
                                   String.Format("   {0,-21}: {1}\n", "UserProcessorTime", u.UserProcessorTime) +
                                   String.Format("   {0,-21}: {1}\n", "Threads", threadCollection.Count)

@@ -22,7 +22,6 @@ using Daltenor.Oib;
 
 using com.daltenor.mes.simm;
 using com.daltenor.mes.imsapi;
-using com.daltenor.mes.imsapi.domain.type;
 using com.daltenor.mes.imsapi.domain.container;
 using com.daltenor.mes.imsapi.client.dotnet;
 
@@ -151,6 +150,9 @@ namespace com.daltenor.mes.proxy.winservice
             Service.OnStart(null);
             Console.ReadLine();
             Service.OnStop();
+            // Under Mono the runtime waits for a background thread that sleeps in a finally block
+            // (the container check), so the process is ended here.
+            Environment.Exit(0);
         }
 
         protected override void OnStart ( string[] args )
