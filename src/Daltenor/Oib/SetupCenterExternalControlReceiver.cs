@@ -149,7 +149,7 @@ namespace Daltenor.Oib
                                     destProp.SetValue(destObject, sourceValue, null);
                                 }
                             }
-                            else if (!sourceSensorType.IsArray)
+                            else if (!sourceProp.PropertyType.IsArray)
                             {
                                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, m.Name + " is complex type ");
                                 if (sourceValue != null)
