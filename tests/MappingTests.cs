@@ -102,14 +102,16 @@ namespace SimmProxy.Tests
         {
             Log.Clear();
             Exception failure = new InvalidOperationException("boom");
-            LogHandler.log("dalteNor-OIB", TraceEventType.Critical, "c", failure);
-            LogHandler.log("dalteNor-OIB", TraceEventType.Error, "e");
-            LogHandler.log("dalteNor-OIB", TraceEventType.Warning, "w");
-            LogHandler.log("dalteNor-OIB", TraceEventType.Information, "i");
-            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "v");
-            LogHandler.log("dalteNor-OIB", TraceEventType.Start, "s");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Critical, "level c", failure);
+            LogHandler.log("dalteNor-OIB", TraceEventType.Error, "level e");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Warning, "level w");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Information, "level i");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "level v");
+            LogHandler.log("dalteNor-OIB", TraceEventType.Start, "level s");
 
-            Assert.Equal("FATAL c\nERROR e\nWARN w\nINFO i\nDEBUG v\nINFO s", Log.Text);
+            // other threads may log meanwhile
+            Assert.Equal(new[] { "FATAL level c", "ERROR level e", "WARN level w", "INFO level i", "DEBUG level v", "INFO level s" },
+                Log.Text.Split('\n').Where(line => line.Contains(" level ")));
         }
 
         class Part
