@@ -19,6 +19,15 @@ namespace SimmProxy.Tests
     /// </summary>
     public class MappingTests
     {
+        public class Counts
+        {
+            [ImsApiKey(Key = "BIG")]
+            public long big;
+
+            [ImsApiKey(Key = "SMALL")]
+            public short Small { get; set; }
+        }
+
         [Fact]
         public void ImsApiMapTool_error_paths()
         {
@@ -52,6 +61,13 @@ namespace SimmProxy.Tests
             MaterialBinBooking booking = new MaterialBinBooking { materialBinNumber = "A1", materialBinQuantityActual = 90, transactionCode = "7" };
             Assert.Equal(new[] { "0", "A1", "90", "0", "7", "0", "A2", "0", "0", null },
                 new ImsApiMapTool<MaterialBinBooking>().getValueArray(new[] { booking, new MaterialBinBooking { materialBinNumber = "A2" } }, MaterialBinBooking.MAXIMAL_INFORMATION).Select(v => v == "" ? null : v));
+
+            // Int64 and Int16 members, and a date written and read back
+            Counts counts = new ImsApiMapTool<Counts>().getStruct(typeof(Counts), new[] { "BIG", "SMALL" }, new[] { "5000000000", "7" });
+            Assert.Equal(new object[] { 5000000000L, (short)7 }, new object[] { counts.big, counts.Small });
+            string[] dateKey = { "EXPIRATION_DATE" };
+            DateTime expiry = new DateTime(2027, 6, 30, 12, 0, 0, DateTimeKind.Utc);
+            Assert.Equal(expiry, containers.getStruct(typeof(SmtContainer), dateKey, containers.getValueArray(new SmtContainer { expirationDate = expiry }, dateKey)).expirationDate);
         }
 
         [Fact]

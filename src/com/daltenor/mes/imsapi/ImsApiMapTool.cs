@@ -160,19 +160,17 @@ public class ImsApiMapTool<T>
 	/// </summary>
 	protected void safeSetField(T instance, FieldInfo field, String sValue){
 		try {
-			// Int16 and Int64 fields also get an Int32 value, so SetValue on them fails and ends
-			// in the outer catch.
 			if ((field.FieldType == typeof(Int32))|| (field.FieldType == typeof(System.Int16)) || (field.FieldType == typeof(System.Int32)) || ( field.FieldType == typeof( System.Int64) )){
 				//simple integer, maybe stored in "-123.0"
 				try {
 					// Integers may come as "-123.0" or "12,0"; when a plain parse fails, the comma
 					// becomes a dot and the text is parsed as an en-US double, then converted to
-					// Int32, which rounds "2.5" to 2.
-					field.SetValue(instance, Int32.Parse(sValue));
+					// the field's integer type, which rounds "2.5" to 2.
+					field.SetValue(instance, System.Convert.ChangeType(Int32.Parse(sValue), field.FieldType));
 				}catch(Exception ) {
 					String sValueSanitized = sValue.Replace(",", ".");
                     System.Globalization.CultureInfo cultureEnUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
-                    field.SetValue(instance, System.Convert.ToInt32(Double.Parse(sValueSanitized, cultureEnUS)));
+                    field.SetValue(instance, System.Convert.ChangeType(Double.Parse(sValueSanitized, cultureEnUS), field.FieldType));
 				}
 			} else if (field.FieldType == typeof( System.String) || (field.FieldType == typeof( System.String))) {
                     field.SetValue(instance, sValue);
@@ -189,19 +187,18 @@ public class ImsApiMapTool<T>
 	}
 
 	/// <summary>
-	/// Property version of safeSetField with the same conversions, and Int16 and Int64 properties
-	/// fail the same way.
+	/// Property version of safeSetField with the same conversions.
 	/// </summary>
 	protected void safeSetProperty(T instance, PropertyInfo field, String sValue){
 		try {
 			if ((field.PropertyType == typeof(Int32))|| (field.PropertyType == typeof(System.Int16)) || (field.PropertyType == typeof(System.Int32)) || ( field.PropertyType == typeof( System.Int64) )){
 				//simple integer, maybe stored in "-123.0"
 				try {
-					field.SetValue(instance, Int32.Parse(sValue), new Object[] { });
+					field.SetValue(instance, System.Convert.ChangeType(Int32.Parse(sValue), field.PropertyType), new Object[] { });
 				}catch(Exception ) {
                     String sValueSanitized = sValue.Replace(",", ".");
                     System.Globalization.CultureInfo cultureEnUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
-                    field.SetValue(instance, System.Convert.ToInt32(Double.Parse(sValueSanitized, cultureEnUS)), new Object[] { });
+                    field.SetValue(instance, System.Convert.ChangeType(Double.Parse(sValueSanitized, cultureEnUS), field.PropertyType), new Object[] { });
 				}
 			} else if (field.PropertyType == typeof( System.String) || (field.PropertyType == typeof( System.String))) {
 				field.SetValue(instance, sValue, new Object[] { });
@@ -332,9 +329,8 @@ public class ImsApiMapTool<T>
                 }
 			}else if (field.FieldType == typeof( System.DateTime) ) {
 				DateTime sDValue = (DateTime) sValue;
-				// DateTime goes out as ticks, not as the epoch milliseconds getDateValue reads, so
-				// a value written here does not come back unchanged.
-				return ""+sDValue.Ticks;
+				// milliseconds since 1970-01-01 UTC, as getDateValue reads them
+				return ""+(long)sDValue.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc)).TotalMilliseconds;
 			}
 		} catch (NullReferenceException){
 			return "";
