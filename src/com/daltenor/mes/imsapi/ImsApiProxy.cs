@@ -103,9 +103,7 @@ public class ImsApiProxy : RealProxy
 		long startLongValue = start.Ticks;
 		long diff = nowLongValue - startLongValue;
 		System.TimeSpan dtDiff = new TimeSpan(diff);
-		// TimeSpan.Milliseconds is only the 0 to 999 part, so a 1.5 s call logs 500. A null result
-		// throws here.
-		com.daltenor.mes.proxy.LogHandler.log("dalteNor-OIB", TraceEventType.Information, "IMSAPI call returned " + result.ToString() + " in " + dtDiff.Milliseconds + " millies");
+		com.daltenor.mes.proxy.LogHandler.log("dalteNor-OIB", TraceEventType.Information, "IMSAPI call returned " + result + " in " + (long)dtDiff.TotalMilliseconds + " millies");
 		if (args != null && args.Length > 0)
 		{
 		    ParameterInfo[] parameters = method.GetParameters();
