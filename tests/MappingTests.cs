@@ -113,6 +113,30 @@ namespace SimmProxy.Tests
             Assert.Equal("<ExternalControlResultMessage>\n  <Message>m2</Message>\n</ExternalControlResultMessage>\n", serializer.serialize(new ExternalControlResultMessage { Message = "m2" }).ToString());
         }
 
+        class Node
+        {
+            public decimal Price { get; set; }
+            public ConfigCode Mode { get; set; }
+            public uint Count { get; set; }
+            public Node Parent { get; set; }
+            public Node[] Children { get; set; }
+        }
+
+        [Fact]
+        public void DaltenorXmlSerializer_writes_other_values_null_elements_and_back_references()
+        {
+            Node parent = new Node { Price = 1.5m, Mode = ConfigCode.SIMM, Count = 7 };
+            parent.Children = new[] { null, new Node { Parent = parent } };
+
+            string text = new DaltenorXmlSerializer().serialize(parent).ToString();
+
+            Assert.Contains("\n  <Price>1.5</Price>\n  <Mode>SIMM</Mode>\n  <Count>7</Count>\n", text);
+            // the back reference is not followed again
+            Assert.EndsWith("  <Children>\n    <Node>\n    </Node>\n    <Node>\n      <Price>0</Price>\n      <Mode>OFF</Mode>\n      <Count>0</Count>\n"
+                + "      <Parent>\n      </Parent>\n    </Node>\n  </Children>\n</Node>\n", text);
+            Assert.Equal("<Node>\n</Node>\n", new DaltenorXmlSerializer().serialize(new Node[] { null }).ToString());
+        }
+
         [Fact]
         public void LogHandler_maps_the_levels_to_log4net()
         {

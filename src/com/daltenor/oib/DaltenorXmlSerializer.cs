@@ -20,6 +20,8 @@ namespace com.daltenor.oib
         private bool logXmlFormat = true;
 
         StringBuilder writer;
+        // the objects whose properties are being written, so that a back reference is not followed
+        private List<object> parents = new List<object>();
 
         /// <summary>
         /// initialize the static indentStrings array
@@ -86,9 +88,7 @@ namespace com.daltenor.oib
 
         private void writeArray(string fieldName, object fieldvalue)
         {
-            // Only arrays of reference types cast to object[]; an int[] or other value-type array
-            // throws InvalidCastException here.
-            object[] arr = (object[])fieldvalue;
+            Array arr = (Array)fieldvalue;
             if (arr != null && arr.Length > 0)
             {
                 if (!String.IsNullOrEmpty(fieldName))
@@ -102,7 +102,8 @@ namespace com.daltenor.oib
                 for (int i = 0; i < arr.Length; i++)
                 {
                     writeStart(elementName, true);
-                    writeStructure(arr[i]);
+                    if (arr.GetValue(i) != null)
+                        writeStructure(arr.GetValue(i));
                     writeEnd(elementName, true, false);
 
                 }
@@ -150,10 +151,10 @@ namespace com.daltenor.oib
                 var fields = clazz.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 foreach (FieldInfo field in fields)
                 {
-                    // Namespace is null for types outside any namespace, in which case StartsWith
-                    // throws.
-                    if (field.FieldType.Namespace.StartsWith("System.Runtime")) continue;
-                    if (field.FieldType.Namespace.StartsWith("System.Collection")) continue;
+                    // Namespace is null for types outside any namespace (and under Mono for arrays
+                    // of nested types).
+                    if ((field.FieldType.Namespace ?? "").StartsWith("System.Runtime")) continue;
+                    if ((field.FieldType.Namespace ?? "").StartsWith("System.Collection")) continue;
                     fieldList.Add(field);
                 }
             }
@@ -168,6 +169,11 @@ namespace com.daltenor.oib
             allClassProperties(properties, source.GetType());
             List<FieldInfo> fields = new List<FieldInfo>();
             allClassFields(fields, source.GetType());
+            if (parents.Exists(parent => Object.ReferenceEquals(parent, source)))
+            {
+                return;
+            }
+            parents.Add(source);
 
             foreach (PropertyInfo field in properties)
             {
@@ -184,6 +190,7 @@ namespace com.daltenor.oib
                 }
 
             }
+            parents.RemoveAt(parents.Count - 1);
         }
 
         private void writeObject(string fieldName, object fieldvalue)
@@ -220,9 +227,13 @@ namespace com.daltenor.oib
             {
                 writeNumber(fieldName, fieldvalue);
             }
-            else if (fieldvalue.GetType() == typeof(double))
+            else if (fieldvalue.GetType() == typeof(double) || fieldvalue.GetType() == typeof(decimal))
             {
                 writeNumber(fieldName, fieldvalue);
+            }
+            else if (fieldvalue.GetType().IsPrimitive || fieldvalue.GetType().IsEnum || fieldvalue.GetType() == typeof(Guid))
+            {
+                writeString(fieldName, fieldvalue.ToString());
             }
             else if (fieldvalue.GetType().IsArray)
             {
