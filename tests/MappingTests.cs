@@ -181,6 +181,13 @@ namespace SimmProxy.Tests
             // a null object leaves the one there as it is
             receiver.DeepCopy(new Part { Name = "c" }, destination);
             Assert.Same(inner, destination.Inner);
+
+            // dates are values; a nested object the destination lacks is made
+            PackagingUnit unit = new PackagingUnit { UID = "A1", ExpiryDate = new DateTime(2027, 6, 30), SplicedPackagingUnit = new PackagingUnit { UID = "A2" } };
+            PackagingUnit copy = new PackagingUnit();
+            receiver.DeepCopy(unit, copy);
+            Assert.Equal(new object[] { "A1", new DateTime(2027, 6, 30), "A2" }, new object[] { copy.UID, copy.ExpiryDate, copy.SplicedPackagingUnit.UID });
+            Assert.NotSame(unit.SplicedPackagingUnit, copy.SplicedPackagingUnit);
         }
 
         [Fact]

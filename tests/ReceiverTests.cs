@@ -103,17 +103,20 @@ namespace SimmProxy.Tests
         [Fact]
         public void MSLMaster_SIMM_opens_and_closes_in_the_MES_and_reports_a_refused_booking()
         {
-            Joined joined = new Joined(Bin("OPENED", "MSL_STATE=C") + Bin("CLOSED", "MSL_STATE=O", "MSL_OPEN_DATE=" + Ms(Utc(2026, 12, 1))) + Bin("REFUSED", "MSL_STATE=C"));
+            Joined joined = new Joined(Bin("OPENED", "MSL_STATE=C") + Bin("CLOSED", "MSL_STATE=O", "MSL_OPEN_DATE=" + Ms(Utc(2026, 12, 1))) + Bin("REFUSED", "MSL_STATE=C") + Bin("NODATE", "MSL_STATE=C"));
 
             ExternalControlResult[] results = ControlStatus(joined,
                 new PackagingUnit { UID = "OPENED", Quantity = 100, MsdOpenDate = Utc(2026, 12, 10, 8) },
                 new PackagingUnit { UID = "CLOSED", Quantity = 100 },
                 // a date before 1970 goes to the MES as 0, which it refuses
-                new PackagingUnit { UID = "REFUSED", Quantity = 100, MsdOpenDate = Utc(1950, 1, 1) });
+                new PackagingUnit { UID = "REFUSED", Quantity = 100, MsdOpenDate = Utc(1950, 1, 1) },
+                // no open date, as the proxy sends it back on a machine 5 hours west of UTC
+                new PackagingUnit { UID = "NODATE", Quantity = 100, MsdOpenDate = new DateTime(1, 1, 1, 5, 0, 0, DateTimeKind.Utc) });
 
             Assert.Equal(new[] { "O", Ms(Utc(2026, 12, 10, 8)) }, new[] { joined.Get("OPENED", "MSL_STATE"), joined.Get("OPENED", "MSL_OPEN_DATE") });
             Assert.Equal("C", joined.Get("CLOSED", "MSL_STATE"));
-            Assert.Equal(new[] { 1, 1, 2 }, results.Select(result => result.ResultState));
+            Assert.Equal(new[] { 1, 1, 2, 1 }, results.Select(result => result.ResultState));
+            Assert.Equal("C", joined.Get("NODATE", "MSL_STATE"));
             Assert.Equal("PackagingUnit REFUSED not opened in dalteNor.MES.Suite", results[2].Messages.Single().Message);
             Assert.Equal("C", joined.Get("REFUSED", "MSL_STATE"));
         }
@@ -121,16 +124,19 @@ namespace SimmProxy.Tests
         [Fact]
         public void ExpirationMaster_SIMM_writes_a_changed_expiry_and_reports_a_refused_write()
         {
-            Joined joined = new Joined(Bin("CHANGED") + Bin("UNSET") + Bin("REFUSED"));
+            Joined joined = new Joined(Bin("CHANGED") + Bin("UNSET") + Bin("REFUSED") + Bin("UNSET_WEST"));
 
             ExternalControlResult[] results = ControlStatus(joined,
                 new PackagingUnit { UID = "CHANGED", Quantity = 100, ExpiryDate = Utc(2031, 3, 1) },
                 new PackagingUnit { UID = "UNSET", Quantity = 100, ExpiryDate = DateTime.MinValue },
-                new PackagingUnit { UID = "REFUSED", Quantity = 100, ExpiryDate = Utc(1960, 1, 1) });
+                new PackagingUnit { UID = "REFUSED", Quantity = 100, ExpiryDate = Utc(1960, 1, 1) },
+                // no expiry, as the proxy sends it back on a machine 5 hours west of UTC
+                new PackagingUnit { UID = "UNSET_WEST", Quantity = 100, ExpiryDate = new DateTime(1, 1, 1, 5, 0, 0, DateTimeKind.Utc) });
 
             Assert.Equal(Ms(Utc(2031, 3, 1)), joined.Get("CHANGED", "EXPIRATION_DATE"));
             Assert.Equal(Ms(Utc(2030, 1, 1)), joined.Get("UNSET", "EXPIRATION_DATE"));
-            Assert.Equal(new[] { 1, 1, 2 }, results.Select(result => result.ResultState));
+            Assert.Equal(Ms(Utc(2030, 1, 1)), joined.Get("UNSET_WEST", "EXPIRATION_DATE"));
+            Assert.Equal(new[] { 1, 1, 2, 1 }, results.Select(result => result.ResultState));
             Assert.Equal("PackagingUnit REFUSED expiration date not updated in dalteNor.MES.Suite", results[2].Messages.Single().Message);
             Assert.Equal(Ms(Utc(2030, 1, 1)), joined.Get("REFUSED", "EXPIRATION_DATE"));
         }
@@ -150,6 +156,20 @@ namespace SimmProxy.Tests
                 new[] { a1.ExpiryDate, a1.ManufacturerDate, a1.ConsumptionDate, a1.MsdOpenDate, a1.LastProductionDate });
             Assert.Equal(2, results[1].ResultState);
             Assert.Equal("PackagingUnit 'X9' unknown in dalteNor.MES.Suite", results[1].Messages.Single().Message);
+        }
+
+        [Fact]
+        public void GetPackagingUnitControlStatus_that_fails_as_a_whole_fails_each_unit_and_logs_the_error()
+        {
+            Joined joined = new Joined(Bin("A1") + Bin("BAD", "MATERIAL_BIN_QTY_ACTUAL=many"));
+            Log.Clear();
+
+            ExternalControlResult[] results = ControlStatus(joined, new PackagingUnit { UID = "A1", Quantity = 90 }, new PackagingUnit { UID = "BAD" });
+
+            Assert.Equal(new[] { "A1", "BAD" }, results.Select(result => result.PackagingUnit.UID));
+            Assert.All(results, result => Assert.Equal(2, result.ResultState));
+            Assert.All(results, result => Assert.Contains("materialBinQuantityActual:many", result.Messages.Single().Message));
+            Assert.Contains("ERROR SetupCenterExternalControl.GetPackagingUnitControlStatus failed", Log.Text);
         }
 
         [Fact]

@@ -35,8 +35,7 @@ namespace Daltenor.Oib
         private DaltenorXmlSerializer serializer = null;
         private long firstASMTime = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks;
         /// <summary>
-        /// Zero ticks, the default DateTime; isMsdOpen counts any later date as an open
-        /// moisture-sensitive unit.
+        /// Zero ticks, the default DateTime.
         /// </summary>
         private long msdOpenTime = new DateTime().Ticks;
         /// <summary>
@@ -109,8 +108,8 @@ namespace Daltenor.Oib
 
         /// <summary>
         /// Copies public properties of matching name from source to destination by reflection,
-        /// recursing into other property types. Property types are not compared, and a null source
-        /// value leaves the destination untouched.
+        /// recursing into other property types (into a new object where the destination has none).
+        /// Property types are not compared, and a null source value leaves the destination untouched.
         /// </summary>
         public void DeepCopy(object sourceObject, object destObject)
         {
@@ -137,7 +136,9 @@ namespace Daltenor.Oib
                                 sourceProp.PropertyType == typeof(Int64) ||
                                 sourceProp.PropertyType == typeof(Int64?) ||
                                 sourceProp.PropertyType == typeof(bool) ||
-                                sourceProp.PropertyType == typeof(bool?)
+                                sourceProp.PropertyType == typeof(bool?) ||
+                                sourceProp.PropertyType == typeof(DateTime) ||
+                                sourceProp.PropertyType == typeof(DateTime?)
                                 )
                             {
                                 // Compares boxed values by reference, so equal values usually
@@ -154,6 +155,11 @@ namespace Daltenor.Oib
                                 LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, m.Name + " is complex type ");
                                 if (sourceValue != null)
                                 {
+                                    if (destValue == null)
+                                    {
+                                        destValue = Activator.CreateInstance(destProp.PropertyType);
+                                        destProp.SetValue(destObject, destValue, null);
+                                    }
                                     DeepCopy(sourceValue, destValue);
                                 }
                                 else
@@ -326,9 +332,9 @@ namespace Daltenor.Oib
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, serializer.serialize(packagingUnitLocationResults).ToString());
                 return packagingUnitLocationResults;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return new ExternalControlResult[0];
+                return failedResults("SetupCenterExternalControl.GetNewPackagingUnit failed", packagingUnitLocations, ex);
             }
         }
 
@@ -477,8 +483,8 @@ namespace Daltenor.Oib
                         }
                     }
                 }
-                // Quantity changes are booked only after every unit has been handled. The return
-                // code is not checked, so a failed upload still lets results report success.
+                // Quantity changes are booked only after every unit has been handled; when the MES
+                // refuses the upload, each unit with a changed quantity fails.
                 if (quantityMaster == ConfigCode.SIMM && updateQtyList.Count > 0)
                 {
                     MaterialBinBooking[] mbb = new MaterialBinBooking[updateQtyList.Count];
@@ -486,14 +492,48 @@ namespace Daltenor.Oib
                     String[] containerValues = new ImsApiMapTool<MaterialBinBooking>().getValueArray(mbb, MaterialBinBooking.MAXIMAL_INFORMATION);
                     string[] containerValues3 = null;
                     int ret4 = imsapi.mlUploadMaterialBinBooking(sessionContext, stationNumber, MaterialBinBooking.MAXIMAL_INFORMATION, containerValues, out containerValues3);
+                    if (ret4 < 0)
+                    {
+                        foreach (ExternalControlResult result in packagingUnitLocationResults.Where(r => updateQtyList.Any(booking => booking.materialBinNumber == r.PackagingUnit.UID)))
+                        {
+                            result.ResultState = 2;
+                            ExternalControlResultMessage erm = new ExternalControlResultMessage();
+                            erm.Message = String.Format("PackagingUnit {0} quantity not updated in dalteNor.MES.Suite", new object[] { result.PackagingUnit.UID });
+                            result.Messages = new ExternalControlResultMessage[1] { erm };
+                        }
+                    }
                 }
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, serializer.serialize ( packagingUnitLocationResults ).ToString ());
                 return packagingUnitLocationResults;
             }
-            catch (Exception)
+            catch (Exception ex)
+            {
+                return failedResults("SetupCenterExternalControl.GetPackagingUnitControlStatus failed", packagingUnitLocations, ex);
+            }
+        }
+
+        /// <summary>
+        /// The answer to a call that failed as a whole: the error is logged and every unit fails
+        /// with its message.
+        /// </summary>
+        private ExternalControlResult[] failedResults(string text, PackagingUnitLocation[] packagingUnitLocations, Exception ex)
+        {
+            LogHandler.log("dalteNor-OIB", TraceEventType.Error, text, ex);
+            if (packagingUnitLocations == null)
             {
                 return new ExternalControlResult[0];
             }
+            ExternalControlResult[] results = new ExternalControlResult[packagingUnitLocations.Length];
+            for (int i = 0; i < packagingUnitLocations.Length; i++)
+            {
+                results[i] = new ExternalControlResult();
+                results[i].PackagingUnit = packagingUnitLocations[i] == null ? null : packagingUnitLocations[i].PackagingUnit;
+                results[i].ResultState = 2;
+                ExternalControlResultMessage erm = new ExternalControlResultMessage();
+                erm.Message = ex.Message;
+                results[i].Messages = new ExternalControlResultMessage[1] { erm };
+            }
+            return results;
         }
 
         /// <summary>
@@ -541,9 +581,9 @@ namespace Daltenor.Oib
         {
             if (expirationMaster == ConfigCode.SIMM)
             {
-                // DateTime.MinValue means the SetupCenter has no expiry set, so there is nothing
-                // to sync.
-                if (packagingUnit.ExpiryDate == DateTime.MinValue)
+                // A date up to 1900, such as DateTime.MinValue in any time zone, means the
+                // SetupCenter has no expiry set, so there is nothing to sync.
+                if (packagingUnit.ExpiryDate.Ticks <= firstASMTime)
                 {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, String.Format(
                         "UID: {0} no expiration set",
@@ -605,8 +645,9 @@ namespace Daltenor.Oib
 
         public bool isMsdOpen(DateTime msdOpenDate)
         {
-            // Any date after zero ticks counts as open, including DateTime.MinValue marked as UTC.
-            return (msdOpenDate.Ticks > this.msdOpenTime);
+            // Dates up to 1900 count as no date, as the unit sent back has them, so DateTime.MinValue
+            // converted to UTC west of Greenwich is not open.
+            return (msdOpenDate.Ticks > this.firstASMTime);
         }
     }
 }
