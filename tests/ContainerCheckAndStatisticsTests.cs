@@ -81,7 +81,7 @@ namespace SimmProxy.Tests
             StatisticWorker worker = null;
             Thread thread = new Thread(() =>
             {
-                // the worker names the thread it is made on
+                // the worker names the thread it runs on
                 worker = new StatisticWorker();
                 worker.setVersionList(new List<CKeyValue> { new CKeyValue { Key = "OIB", Value = "2008.05" } });
                 worker.DoWork();

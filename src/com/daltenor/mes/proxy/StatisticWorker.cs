@@ -31,9 +31,6 @@ namespace com.daltenor.mes.proxy
 
         public StatisticWorker()
         {
-            // Renames the thread that constructs the worker, not the thread that later runs
-            // DoWork; Name can be set only once per thread, so a second assignment throws.
-            Thread.CurrentThread.Name = "StatisticThread";
         }
 
         /// <summary>
@@ -41,6 +38,7 @@ namespace com.daltenor.mes.proxy
         /// </summary>
         public void DoWork()
         {
+            Thread.CurrentThread.Name = "StatisticThread";
             // The stop flag is checked only once per loop, so stopping can take up to a minute
             // because of the sleep.
             while (!_shouldStop)
@@ -88,6 +86,7 @@ namespace com.daltenor.mes.proxy
                 }
 
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, txtStatistic);
+                u.Dispose();
 
                 // write one statistic entry per minute
                 Thread.Sleep(60000);// 1 minute

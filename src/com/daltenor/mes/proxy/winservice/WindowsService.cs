@@ -515,6 +515,7 @@ namespace com.daltenor.mes.proxy.winservice
             }
             EventLog.WriteEntry("dalteNor SiMM Proxy", "@The service could not be started. Error: " + e.Message , System.Diagnostics.EventLogEntryType.Error);
         }
+        sc.Dispose();
     }
 }
     #endregion
