@@ -9,10 +9,8 @@ using com.daltenor.mes.imsapi.client.dotnet;
 namespace com.daltenor.mes.imsapi
 {
 
-using BidiActiveXLibrary = com.daltenor.mes.imsapi.client.dotnet.IMSApiDotNet;
-
 /// <summary>
-/// this proxy interprets the messages of an IMSApiRemote instance. For debug
+/// this proxy interprets the messages of an IMSApiDotNet instance. For debug
 /// purposes the arguments, return values and time to call the method are logged.
 /// </summary>
 public class ImsApiProxy : RealProxy
@@ -20,9 +18,9 @@ public class ImsApiProxy : RealProxy
 	/// <summary>
 	/// Every call on the proxy is sent on to this object through reflection.
 	/// </summary>
-	private BidiActiveXLibrary delegateObject;
+	private IMSApiDotNet delegateObject;
 
-	public ImsApiProxy(BidiActiveXLibrary delegateObject):base(typeof(IIMSApi))
+	public ImsApiProxy(IMSApiDotNet delegateObject):base(typeof(IIMSApi))
 	{
 		this.delegateObject = delegateObject;
 	}
@@ -98,11 +96,7 @@ public class ImsApiProxy : RealProxy
 		// back in the ReturnMessage.
 		Object result = method.Invoke(delegateObject, args);
 		
-		DateTime now = DateTime.Now;
-		long nowLongValue = now.Ticks;
-		long startLongValue = start.Ticks;
-		long diff = nowLongValue - startLongValue;
-		System.TimeSpan dtDiff = new TimeSpan(diff);
+		System.TimeSpan dtDiff = DateTime.Now - start;
 		com.daltenor.mes.proxy.LogHandler.log("dalteNor-OIB", TraceEventType.Information, "IMSAPI call returned " + result + " in " + (long)dtDiff.TotalMilliseconds + " millies");
 		if (args != null && args.Length > 0)
 		{
