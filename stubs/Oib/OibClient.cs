@@ -37,7 +37,7 @@ namespace Asm.As.Oib.Client
             return new SetupCenterNotificationClient();
         }
 
-        public ServiceLocatorClient GetSeriviceLocatorClient()
+        public ServiceLocatorClient GetServiceLocatorClient()
         {
             return new ServiceLocatorClient(this);
         }

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.ServiceProcess;
 using System.IO;
 using System.Threading;
-using specNamespace = System.Threading;
 using System.Configuration;
 using System.Security.Principal;
 using System.Security.Cryptography.X509Certificates;
@@ -77,13 +76,12 @@ namespace com.daltenor.mes.proxy.winservice
             Assembly dotnetLib = Assembly.GetExecutingAssembly();
             var productAttribute = dotnetLib.GetCustomAttributes(typeof(AssemblyProductAttribute), true);
             string product = string.Empty;
-            Assembly currAssembly = Assembly.GetExecutingAssembly();
             if (productAttribute.Length > 0)
             {
                 var ap = productAttribute[0] as AssemblyProductAttribute;
                 product = ap.Product;
             }
-            FileVersionInfo FVI = FileVersionInfo.GetVersionInfo(currAssembly.Location);
+            FileVersionInfo FVI = FileVersionInfo.GetVersionInfo(dotnetLib.Location);
             versionList.Add(new CKeyValue { Key = product, Value = FVI.ProductVersion });
             // Index 0 is unused by the format string, so the result reads "FileVersion:
             // <ProductVersion>" with no product name.
@@ -93,16 +91,14 @@ namespace com.daltenor.mes.proxy.winservice
             String[] tmp = FVI.Comments.Split();
 
             string[] splitArray1;
-            string p = tmp[3];
             // Each token must contain '='; without one, splitArray1[1] throws. Text after a second
             // '=' is dropped, since only the first two parts are kept.
-            splitArray1 = p.Split(('='));
+            splitArray1 = tmp[3].Split(('='));
             CKeyValue clv1 = new CKeyValue { Key = splitArray1[0], Value = splitArray1[1] };
             versionList.Add(clv1);
 
             string[] splitArray2;
-            string q = tmp[4];
-            splitArray2 = q.Split(('='));
+            splitArray2 = tmp[4].Split(('='));
             CKeyValue clv2 = new CKeyValue { Key = splitArray2[0], Value = splitArray2[1] };
             versionList.Add(clv2);
 
@@ -140,9 +136,8 @@ namespace com.daltenor.mes.proxy.winservice
                 // Only fatal exceptions are logged; non-terminating ones are ignored here.
                 if (e.IsTerminating)
                 {
-                    Object o = e.ExceptionObject;
                     LogHandler.log("dalteNor-OIB", TraceEventType.Critical, "### general exception handling ###");
-                    LogHandler.log("dalteNor-OIB", TraceEventType.Critical, o.ToString());
+                    LogHandler.log("dalteNor-OIB", TraceEventType.Critical, e.ExceptionObject.ToString());
                 }
             });
 
@@ -343,7 +338,7 @@ namespace com.daltenor.mes.proxy.winservice
                 setupCenterExternalControl.StartReceiver();
 
                 //====================================================================
-                if (emptyContainerCheckInterval.TotalSeconds >= 10)
+                if (emptyContainerCheckInterval.TotalSeconds >= ContainerCheckThread.MIN_INTERVAL_SECONDS)
                 {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Information, getHeadertext("dalteNor.SiMM.Application startup container check thread"));
                     LogHandler.log("dalteNor-OIB", TraceEventType.Information, "checking MES for empty containers interval: " + emptyContainerCheckInterval.ToString());
@@ -357,7 +352,7 @@ namespace com.daltenor.mes.proxy.winservice
                 services.Add("SIPLACE.SetupCenter.MaterialControl");
                 try
                 {
-                    ServiceLocatorClient serviceLocatorClient = _oibClient.GetSeriviceLocatorClient();
+                    ServiceLocatorClient serviceLocatorClient = _oibClient.GetServiceLocatorClient();
                     ServiceDescription[] serviceDescriptions = serviceLocatorClient.GetAllServices();
                     foreach (ServiceDescription serviceDescription in serviceDescriptions)
                         if (services.Contains(serviceDescription.ServiceName) && serviceDescription.Configuration != null)
