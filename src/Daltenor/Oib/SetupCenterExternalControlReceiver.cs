@@ -300,7 +300,7 @@ namespace Daltenor.Oib
                     string[] containerValues;
                     int ret = imsapi.mlGetMaterialBinData(sessionContext, stationNumber, searchKeys, filter, SmtContainer.MAXIMAL_INFORMATION, out containerValues);
                     // A negative return and a return of 1 both make the unit count as unknown.
-                    if (ret < 0 || ret == 1)
+                    if (ret < 0 || ret == (int)ImsApiErrorCode.COMMON_NO_DATA_FOUND)
                     {
                         // ResultState 2 marks a failed unit, 1 a successful one.
                         packagingUnitLocationResults[i].ResultState = 2;
@@ -375,7 +375,7 @@ namespace Daltenor.Oib
                     int ret1 = imsapi.mlGetMaterialBinData(sessionContext, stationNumber, searchKeys, filter, SmtContainer.MINIMAL_INFORMATION, out containerValues1);
 
                     // 2. RETVAL OF APITOOLBOX
-                    if (ret1 < 0 || ret1 == 1)
+                    if (ret1 < 0 || ret1 == (int)ImsApiErrorCode.COMMON_NO_DATA_FOUND)
                     {
                         packagingUnitLocationResults[i].ResultState = 2;
                         ExternalControlResultMessage erm = new ExternalControlResultMessage();

@@ -92,7 +92,7 @@ namespace com.daltenor.mes
                             consumePackagingUnitInSetupCenter(materialBinNumber);
                         }
                     }
-                    else if (ret == -932 || ret > 0)
+                    else if (ret == (int)ImsApiErrorCode.ATTRIB_NO_MATERIAL_BINS_FOUND_FOR_ATTRIBUTE || ret > 0)
                     {
                         LogHandler.log("dalteNor-OIB", TraceEventType.Information, "no empty containers found");
                     }
