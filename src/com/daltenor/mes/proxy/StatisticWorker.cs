@@ -43,16 +43,15 @@ namespace com.daltenor.mes.proxy
             // because of the sleep.
             while (!_shouldStop)
             {
-                Process u = Process.GetCurrentProcess();
-                var threadCollection = u.Threads;
+                Process process = Process.GetCurrentProcess();
                 var uptimeSpan = DateTime.Now - startupTime;
                 // Mono cannot read the working set limits (Win32Exception); the entry is then
                 // logged with n/a for them.
                 object minWorkingSet = "n/a", maxWorkingSet = "n/a";
                 try
                 {
-                    minWorkingSet = (long)(u.MinWorkingSet.ToInt64() / 1024);
-                    maxWorkingSet = (long)(u.MaxWorkingSet.ToInt64() / 1024);
+                    minWorkingSet = process.MinWorkingSet.ToInt64() / 1024;
+                    maxWorkingSet = process.MaxWorkingSet.ToInt64() / 1024;
                 }
                 catch (System.ComponentModel.Win32Exception)
                 {
@@ -60,16 +59,16 @@ namespace com.daltenor.mes.proxy
                 string txtStatistic = "dalteNor.SIMM.Application Statistics\n" +
                                   String.Format("   {0,-21}: {1}\n", "Application started", startupTime.ToLocalTime()) +
                                   String.Format("   {0,-21}: {1}\n", "uptime", uptimeSpan) +
-                                  String.Format("   {0,-21}: {1}\n", "MachineName", u.MachineName) +
-                                  String.Format("   {0,-21}: {1}\n", "MainModule", u.MainModule) +
-                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PrivateMemorySize64", ((long)(u.PrivateMemorySize64 / 1024))) +
-                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PeakWorkingSet64", ((long)(u.PeakWorkingSet64 / 1024))) +
-                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "WorkingSet64", ((long)(u.WorkingSet64 / 1024))) +
+                                  String.Format("   {0,-21}: {1}\n", "MachineName", process.MachineName) +
+                                  String.Format("   {0,-21}: {1}\n", "MainModule", process.MainModule) +
+                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PrivateMemorySize64", process.PrivateMemorySize64 / 1024) +
+                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "PeakWorkingSet64", process.PeakWorkingSet64 / 1024) +
+                                  String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "WorkingSet64", process.WorkingSet64 / 1024) +
                                   String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MinWorkingSet", minWorkingSet) +
                                   String.Format("   {0,-21}: {1,9:####0\\.###} Mb\n", "MaxWorkingSet", maxWorkingSet) +
-                                  String.Format("   {0,-21}: {1}\n", "TotalProcessorTime", u.TotalProcessorTime) +
-                                  String.Format("   {0,-21}: {1}\n", "UserProcessorTime", u.UserProcessorTime) +
-                                  String.Format("   {0,-21}: {1}\n", "Threads", threadCollection.Count)
+                                  String.Format("   {0,-21}: {1}\n", "TotalProcessorTime", process.TotalProcessorTime) +
+                                  String.Format("   {0,-21}: {1}\n", "UserProcessorTime", process.UserProcessorTime) +
+                                  String.Format("   {0,-21}: {1}\n", "Threads", process.Threads.Count)
                                   ;
 
                 // Version entries are added on the first pass and then on every tenth, so about
@@ -86,7 +85,7 @@ namespace com.daltenor.mes.proxy
                 }
 
                 LogHandler.log("dalteNor-OIB", TraceEventType.Information, txtStatistic);
-                u.Dispose();
+                process.Dispose();
 
                 // write one statistic entry per minute
                 Thread.Sleep(60000);// 1 minute
