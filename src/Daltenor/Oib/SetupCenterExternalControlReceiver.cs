@@ -113,21 +113,21 @@ namespace Daltenor.Oib
         /// </summary>
         public void DeepCopy(object sourceObject, object destObject)
         {
-            Type sourceSensorType = sourceObject.GetType();
-            Type destSensorType = destObject.GetType();
-            MemberInfo[] sourceMembers = sourceSensorType.GetMembers();
-            MemberInfo[] destMembers = destSensorType.GetMembers();
+            Type sourceType = sourceObject.GetType();
+            Type destType = destObject.GetType();
+            MemberInfo[] sourceMembers = sourceType.GetMembers();
+            MemberInfo[] destMembers = destType.GetMembers();
             foreach (MemberInfo m in sourceMembers)
             {
                 if (m.MemberType == MemberTypes.Property)
                 {
                     LogHandler.log("dalteNor-OIB", TraceEventType.Error, m + " is a " + m.MemberType);
-                    PropertyInfo sourceProp = sourceSensorType.GetProperty(m.Name);
+                    PropertyInfo sourceProp = sourceType.GetProperty(m.Name);
                     foreach (MemberInfo p in destMembers)
                     {
                         if (p.MemberType == m.MemberType && p.Name == m.Name)
                         {
-                            PropertyInfo destProp = destSensorType.GetProperty(p.Name);
+                            PropertyInfo destProp = destType.GetProperty(p.Name);
                             Object sourceValue = sourceProp.GetValue(sourceObject, null);
                             Object destValue = destProp.GetValue(destObject, null);
                             if (sourceProp.PropertyType == typeof(System.String) ||
@@ -317,7 +317,7 @@ namespace Daltenor.Oib
                         // SetupCenter in place of the data.
                         try
                         {
-                            SmtContainer container = (SmtContainer)(new ImsApiMapTool<SmtContainer>().getStruct(typeof(SmtContainer), SmtContainer.MAXIMAL_INFORMATION, containerValues));
+                            SmtContainer container = new ImsApiMapTool<SmtContainer>().getStruct(typeof(SmtContainer), SmtContainer.MAXIMAL_INFORMATION, containerValues);
                             applyToPackagingUnit(container, ref pu);
                         }
                         catch (Exception ex)
@@ -325,7 +325,7 @@ namespace Daltenor.Oib
                             packagingUnitLocationResults[i].ResultState = 2;
                             packagingUnitLocationResults[i].Messages = new ExternalControlResultMessage[1];
                             packagingUnitLocationResults[i].Messages[0] = new ExternalControlResultMessage();
-                            packagingUnitLocationResults[i].Messages[0].Message = ex.Message.ToString();
+                            packagingUnitLocationResults[i].Messages[0].Message = ex.Message;
                         }
                     }
                 }
@@ -384,7 +384,7 @@ namespace Daltenor.Oib
                     }
                     else // have container
                     {
-                        SmtContainer container = (SmtContainer)(new ImsApiMapTool<SmtContainer>().getStruct(typeof(SmtContainer), SmtContainer.MINIMAL_INFORMATION, containerValues1));
+                        SmtContainer container = new ImsApiMapTool<SmtContainer>().getStruct(typeof(SmtContainer), SmtContainer.MINIMAL_INFORMATION, containerValues1);
                         LogHandler.log("dalteNor-OIB", TraceEventType.Information, serializer.serialize (container).ToString());
                         LogHandler.log("dalteNor-OIB", TraceEventType.Verbose, "quantityMaster=" + quantityMaster);
                         adjustQuantity(quantityMaster, ref container, ref pu, ref updateQtyList);
