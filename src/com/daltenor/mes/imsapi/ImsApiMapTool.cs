@@ -19,14 +19,10 @@ public class ImsApiMapTool<T>
 	/// its attributes.
 	/// </summary>
 	public static void clearClassCache(Type clazz) {
-		Dictionary<string, FieldInfo> fieldMap = null;
 		if (fieldMapperTable.ContainsKey(clazz)){
-			fieldMap = fieldMapperTable[clazz];
 			fieldMapperTable.Remove(clazz);
 		}
-		Dictionary<string, PropertyInfo> propertyMap = null;
 		if (propertyMapperTable.ContainsKey(clazz)){
-			propertyMap = propertyMapperTable[clazz];
 			propertyMapperTable.Remove(clazz);
 		}
 		
@@ -147,8 +143,8 @@ public class ImsApiMapTool<T>
 		// now set each field of the instances
 		T[] result = (T[]) Array.CreateInstance(clazz, sizeOfResultArray);
         for (int currentInstanceBaseIndex = 0; currentInstanceBaseIndex < imsApiValues.Length; currentInstanceBaseIndex += imsApiKeys.Length) {
-            T hwContainer = getInstance(clazz, imsApiKeys, imsApiValues, keyMapper, propertyMapper, currentInstanceBaseIndex);
-            result[currentInstanceBaseIndex / imsApiKeys.Length] = hwContainer;
+            T instance = getInstance(clazz, imsApiKeys, imsApiValues, keyMapper, propertyMapper, currentInstanceBaseIndex);
+            result[currentInstanceBaseIndex / imsApiKeys.Length] = instance;
         }
 		return result;
 	}
@@ -160,7 +156,7 @@ public class ImsApiMapTool<T>
 	/// </summary>
 	protected void safeSetField(T instance, FieldInfo field, String sValue){
 		try {
-			if ((field.FieldType == typeof(Int32))|| (field.FieldType == typeof(System.Int16)) || (field.FieldType == typeof(System.Int32)) || ( field.FieldType == typeof( System.Int64) )){
+			if ((field.FieldType == typeof(Int32))|| (field.FieldType == typeof(System.Int16)) || ( field.FieldType == typeof( System.Int64) )){
 				//simple integer, maybe stored in "-123.0"
 				try {
 					// Integers may come as "-123.0" or "12,0"; when a plain parse fails, the comma
@@ -172,7 +168,7 @@ public class ImsApiMapTool<T>
                     System.Globalization.CultureInfo cultureEnUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
                     field.SetValue(instance, System.Convert.ChangeType(Double.Parse(sValueSanitized, cultureEnUS), field.FieldType));
 				}
-			} else if (field.FieldType == typeof( System.String) || (field.FieldType == typeof( System.String))) {
+			} else if (field.FieldType == typeof( System.String)) {
                     field.SetValue(instance, sValue);
 			} else if (field.FieldType == typeof(System.DateTime)) {
 				field.SetValue(instance, getDateValue(sValue));
@@ -191,7 +187,7 @@ public class ImsApiMapTool<T>
 	/// </summary>
 	protected void safeSetProperty(T instance, PropertyInfo field, String sValue){
 		try {
-			if ((field.PropertyType == typeof(Int32))|| (field.PropertyType == typeof(System.Int16)) || (field.PropertyType == typeof(System.Int32)) || ( field.PropertyType == typeof( System.Int64) )){
+			if ((field.PropertyType == typeof(Int32))|| (field.PropertyType == typeof(System.Int16)) || ( field.PropertyType == typeof( System.Int64) )){
 				//simple integer, maybe stored in "-123.0"
 				try {
 					field.SetValue(instance, System.Convert.ChangeType(Int32.Parse(sValue), field.PropertyType), new Object[] { });
@@ -200,7 +196,7 @@ public class ImsApiMapTool<T>
                     System.Globalization.CultureInfo cultureEnUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
                     field.SetValue(instance, System.Convert.ChangeType(Double.Parse(sValueSanitized, cultureEnUS), field.PropertyType), new Object[] { });
 				}
-			} else if (field.PropertyType == typeof( System.String) || (field.PropertyType == typeof( System.String))) {
+			} else if (field.PropertyType == typeof( System.String)) {
 				field.SetValue(instance, sValue, new Object[] { });
 			} else if (field.PropertyType == typeof(System.DateTime)) {
 				field.SetValue(instance, getDateValue(sValue), new Object[] { });
@@ -314,11 +310,11 @@ public class ImsApiMapTool<T>
 
 		try {
 			Object sValue = field.GetValue(value);
-			if ((field.FieldType == typeof(Int32)) || (field.FieldType == typeof(System.Int16)) || (field.FieldType == typeof(System.Int32)) || ( field.FieldType == typeof( System.Int64) )){
+			if ((field.FieldType == typeof(Int32)) || (field.FieldType == typeof(System.Int16)) || ( field.FieldType == typeof( System.Int64) )){
 				return sValue.ToString();
-			}else if (field.FieldType == typeof( System.String) || ( field.FieldType == typeof( System.String) )) {
+			}else if (field.FieldType == typeof( System.String)) {
                 return sValue.ToString();
-			}else if (field.FieldType == typeof( System.Boolean) || ( field.FieldType == typeof( System.Boolean) )) {
+			}else if (field.FieldType == typeof( System.Boolean)) {
 				bool sBValue = (bool) sValue;
                 if (sBValue)
                 {
