@@ -219,11 +219,11 @@ namespace com.daltenor.oib
                     writeString(fieldName, "false");
                 }
             }
-            else if (fieldvalue.GetType() == typeof(byte) || fieldvalue.GetType() == typeof(int) || fieldvalue.GetType() == typeof(short) || fieldvalue.GetType() == typeof(Int32) || fieldvalue.GetType() == typeof(long))
+            else if (fieldvalue.GetType() == typeof(byte) || fieldvalue.GetType() == typeof(int) || fieldvalue.GetType() == typeof(short) || fieldvalue.GetType() == typeof(long))
             {
                 writeIntNumber(fieldName, fieldvalue);
             }
-            else if (fieldvalue.GetType() == typeof(float) || fieldvalue.GetType() == typeof(float))
+            else if (fieldvalue.GetType() == typeof(float))
             {
                 writeNumber(fieldName, fieldvalue);
             }
