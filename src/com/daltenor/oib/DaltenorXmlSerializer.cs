@@ -102,8 +102,9 @@ namespace com.daltenor.oib
                 for (int i = 0; i < arr.Length; i++)
                 {
                     writeStart(elementName, true);
-                    if (arr.GetValue(i) != null)
-                        writeStructure(arr.GetValue(i));
+                    object element = arr.GetValue(i);
+                    if (element != null)
+                        writeStructure(element);
                     writeEnd(elementName, true, false);
 
                 }
@@ -165,14 +166,14 @@ namespace com.daltenor.oib
         /// </summary>
         private void writeStructure(object source)
         {
-            List<PropertyInfo> properties = new List<PropertyInfo>();
-            allClassProperties(properties, source.GetType());
-            List<FieldInfo> fields = new List<FieldInfo>();
-            allClassFields(fields, source.GetType());
             if (parents.Exists(parent => Object.ReferenceEquals(parent, source)))
             {
                 return;
             }
+            List<PropertyInfo> properties = new List<PropertyInfo>();
+            allClassProperties(properties, source.GetType());
+            List<FieldInfo> fields = new List<FieldInfo>();
+            allClassFields(fields, source.GetType());
             parents.Add(source);
 
             foreach (PropertyInfo field in properties)
