@@ -35,10 +35,6 @@ namespace Daltenor.Oib
         private DaltenorXmlSerializer serializer = null;
         private long firstASMTime = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks;
         /// <summary>
-        /// Zero ticks, the default DateTime.
-        /// </summary>
-        private long msdOpenTime = new DateTime().Ticks;
-        /// <summary>
         /// Dates at or beyond this are sent to the MES as one fixed far-future millisecond value.
         /// </summary>
         private long lastDaltenorTimeTicks = new DateTime(3000, 12, 31, 23, 59, 59, DateTimeKind.Utc).Ticks;
